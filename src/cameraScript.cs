@@ -249,9 +249,9 @@ public class cameraScript : MonoBehaviour {
 		GUI.Label (new Rect(30, 40, 250, 80), "", style2);
 		GUI.Label (new Rect(110, 93, 250, 80), "" + shooterScript.TotalStokes, style2);
 		GUI.Label (new Rect(1125, 40, 250, 80), "", style2);
-		// The leading zero assumes under ten minutes left; seconds are not zero padded, so 1:05
-		// shows as 01:5.
-		GUI.Label (new Rect(1120, 93, 250, 80), "0" + minutes+ ":" + seconds, style2);
+		// The leading zero assumes under ten minutes left; seconds are zero padded, so 1:05
+		// shows as 01:05.
+		GUI.Label (new Rect(1120, 93, 250, 80), "0" + minutes+ ":" + seconds.ToString("00"), style2);
 		
 		if(!gmeOverBool){
 		if(GUI.Button (new Rect(600, 30, 90, 107), "", myskin.customStyles[2] ))
