@@ -149,12 +149,15 @@ namespace UnityEngine
 		public static void Quit() => Engine.quit = true;
 	}
 
-	// Kept in a plain text file, a key and its value a line, so that they survive a restart as on a device.
+	// Read once from a plain text file, a key and its value a line, and written back on each change, so that they
+	// survive a restart as on a device.
 	public static class PlayerPrefs
 	{
+		static Dictionary<string, string> prefs;
+
 		static string path => Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
 
-		static Dictionary<string, string> Read() => File.Exists(path)
+		static Dictionary<string, string> Read() => prefs ??= File.Exists(path)
 			? File.ReadAllLines(path).Select(line => line.Split('\t')).ToDictionary(p => p[0], p => p[1])
 			: new Dictionary<string, string>();
 
@@ -162,8 +165,7 @@ namespace UnityEngine
 
 		static void Set(string key, string value)
 		{
-			Dictionary<string, string> prefs = Read();
-			prefs[key] = value;
+			Read()[key] = value;
 			File.WriteAllLines(path, prefs.Select(p => p.Key + "\t" + p.Value));
 		}
 
