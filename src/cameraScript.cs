@@ -260,6 +260,7 @@ public class cameraScript : MonoBehaviour {
 			if(!gmeOverBool){
 				Time.timeScale = 0;
 				gamePauseButton = !gamePauseButton;
+				if(!gamePauseButton) Time.timeScale = 1;
 				AdsManager.ShowHeyzapInterstitial();
 			}
 		}

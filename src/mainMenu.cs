@@ -68,7 +68,7 @@ public class mainMenu : MonoBehaviour {
 	
 		//********************Main Screen**********************************
 
-		if(ScreenNo==0){
+		if(ScreenNo==0 && !IsQuit){
 			GUI.DrawTexture(new Rect(0
 			                         ,0
 			                         ,1280
@@ -710,8 +710,8 @@ public class mainMenu : MonoBehaviour {
 				 ScreenNo=0;
 			}
 		}
-		// The dialog is drawn last so it covers whatever screen is active. On the level grid it
-		// never shows, because IsQuit is cleared there.
+		// The dialog is drawn last, in place of the main screen, whose buttons are left out while it
+		// shows. On the level grid it never shows, because IsQuit is cleared there.
 		if(IsQuit==true){
 			GUI.DrawTexture(new Rect(0
 			                         ,0

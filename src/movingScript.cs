@@ -15,7 +15,7 @@ public class movingScript : MonoBehaviour {
 		// not blocked.
 		if( Input.GetMouseButton(0) && cameraScript.movment==false && cameraScript.blockMyCurser==false)
 		{
-			if(Input.GetTouch(0).phase==TouchPhase.Moved){
+			if(Input.touchCount >=1 && Input.GetTouch(0).phase==TouchPhase.Moved){
 				// This yaws the camera around the target: 2 degrees for each unit of horizontal
 				// mouse axis.
 				transform.RotateAround (target.position, Vector3.up, Input.GetAxis ("Mouse X") * 2);

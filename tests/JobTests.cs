@@ -138,6 +138,8 @@ public class JobTests : Game
 		Assert.Equal(clock, cameraScript.GameTime);
 		Run("click 635 365");
 		Assert.True(Find("ball").position.z > ball.z);
+		Run("click 645 80", "click 645 80");
+		Assert.Equal(1, Time.timeScale);
 		Run("escape");
 		Assert.Equal(0, Time.timeScale);
 		Run("click 635 475");
