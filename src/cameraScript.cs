@@ -373,12 +373,12 @@ public class cameraScript : MonoBehaviour {
 				mainMenu.ScreenNo = 0;
 				// Unlocks the following level by storing "on" under its scene index as the key,
 				// for example "6" after clearing scene 5.
-				PlayerPrefs.SetString(((Application.loadedLevel + 1)).ToString() + string.Empty, "on" );
+				PlayerPrefs.SetString((Application.loadedLevel + 1).ToString(), "on" );
 			}
 			
 			if(GUI.Button (new Rect(570, 535, 180, 70), "", myskin.customStyles[34] )){
 				Application.LoadLevel(Application.loadedLevel);
-				PlayerPrefs.SetString(((Application.loadedLevel + 1)).ToString() + string.Empty, "on" );
+				PlayerPrefs.SetString((Application.loadedLevel + 1).ToString(), "on" );
 				AdsManager.HideBanner();
 			}
 			
@@ -396,7 +396,7 @@ public class cameraScript : MonoBehaviour {
 				
 				// Runs after the load request, which takes effect at frame end, so the loaded
 				// index here is still the cleared level.
-				PlayerPrefs.SetString(((Application.loadedLevel + 1)).ToString() + string.Empty, "on" );
+				PlayerPrefs.SetString((Application.loadedLevel + 1).ToString(), "on" );
 			}
 
 			}
