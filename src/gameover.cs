@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class gameover : MonoBehaviour {
 
-	public gameover () {}
-	
 	/// <summary>
 	/// Any collision with this object ends the round through the game over check.
 	/// </summary>
