@@ -3,7 +3,7 @@ using UnityEngine;
 public class cameraScript : MonoBehaviour {
 	public Transform target;
 	private float speed = 1f;
-	private Vector3 abc=new Vector3(0,0,0);
+	private Vector3 abc=Vector3.zero;
 	
 	public Transform camera;
 	public Transform flag;

@@ -121,7 +121,7 @@ public class shooterScript : MonoBehaviour {
 			
 			
 			if(rigidbody.velocity.magnitude!=0) {
-				rigidbody.velocity=new Vector3(0.0f,0.0f,0.0f);
+				rigidbody.velocity=Vector3.zero;
 				rigidbody.angularVelocity = Vector3.zero;
 				
 				buttonRelease1=false;
