@@ -228,30 +228,30 @@ public class cameraScript : MonoBehaviour {
 
 
 		
-		GUIStyle style2 = new GUIStyle(GUI.skin.label);
-		GUIStyle style3 = new GUIStyle(GUI.skin.label);
-		style3.fontSize= 45;
-		style2.fontSize= 45;
+		GUIStyle hudStyle = new GUIStyle(GUI.skin.label);
+		GUIStyle scoreStyle = new GUIStyle(GUI.skin.label);
+		scoreStyle.fontSize= 45;
+		hudStyle.fontSize= 45;
 		
 
 		
-		style2.normal.textColor = Color.white;
-		style3.normal.textColor = Color.white;
+		hudStyle.normal.textColor = Color.white;
+		scoreStyle.normal.textColor = Color.white;
 		
 		
-		style2.font = mistral;
-		style3.font = robotoBoldCondeced;
+		hudStyle.font = mistral;
+		scoreStyle.font = robotoBoldCondeced;
 		
 		
 		//timeTexture
 		GUI.DrawTexture(new Rect(1080, 20, 180, 150), HitsTexture);
 		GUI.DrawTexture(new Rect(30, 20, 180, 150), timeTexture);
-		GUI.Label (new Rect(30, 40, 250, 80), "", style2);
-		GUI.Label (new Rect(110, 93, 250, 80), "" + shooterScript.TotalStokes, style2);
-		GUI.Label (new Rect(1125, 40, 250, 80), "", style2);
+		GUI.Label (new Rect(30, 40, 250, 80), "", hudStyle);
+		GUI.Label (new Rect(110, 93, 250, 80), "" + shooterScript.TotalStokes, hudStyle);
+		GUI.Label (new Rect(1125, 40, 250, 80), "", hudStyle);
 		// The leading zero assumes under ten minutes left; seconds are zero padded, so 1:05
 		// shows as 01:05.
-		GUI.Label (new Rect(1120, 93, 250, 80), "0" + minutes+ ":" + seconds.ToString("00"), style2);
+		GUI.Label (new Rect(1120, 93, 250, 80), "0" + minutes+ ":" + seconds.ToString("00"), hudStyle);
 		
 		if(!gmeOverBool){
 		if(GUI.Button (new Rect(600, 30, 90, 107), "", myskin.customStyles[2] ))
@@ -360,10 +360,10 @@ public class cameraScript : MonoBehaviour {
 			// only when this score beats it.
 			highScoreFinder();
 			
-			GUI.Label (new Rect(460, 350, 340, 80), "SCORE: " + Gamescore, style3);
+			GUI.Label (new Rect(460, 350, 340, 80), "SCORE: " + Gamescore, scoreStyle);
 			
-			GUI.Label (new Rect(460, 300, 340, 80), "HIGHSCORE: " +highScore, style3);
-			GUI.Label (new Rect(460, 400, 340, 80), "STROKES: " + shooterScript.TotalStokes, style3);
+			GUI.Label (new Rect(460, 300, 340, 80), "HIGHSCORE: " +highScore, scoreStyle);
+			GUI.Label (new Rect(460, 400, 340, 80), "STROKES: " + shooterScript.TotalStokes, scoreStyle);
 			
 			
 			
