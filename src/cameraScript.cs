@@ -30,12 +30,12 @@ public class cameraScript : MonoBehaviour {
 	public GameObject tempPointer;
 	public GameObject Originalpointer;
 	
-	public static bool destroyMyBall; // from shooterScript
+	public static bool hidPointer; // from shooterScript
 	public bool instiateOnetime;
 	public static float cameraMoveDirection = 12;
 	public static float timeDelay =7;
 	public Vector3 pointerLoc;
-	public static bool instiatemyStuff;
+	public static bool showedPointer;
 	public GUISkin myskin;
 	//pause menu on escape
 	public static bool gamePauseButton;
@@ -454,19 +454,19 @@ public class cameraScript : MonoBehaviour {
 			}
 
 		
-		if (!destroyMyBall && shooterScript.buttonRelease2) {
+		if (!hidPointer && shooterScript.buttonRelease2) {
 				
-				destroyMyBall=true;
+				hidPointer=true;
 				pointerNew.SetActive(false);
 			}
 		// The pointer is shown again only after a reset, once per reset, when the delay counter
 		// rounds to 3 and the ball has fully stopped; the 1.3 check is implied by the zero check.
-		if(shooterScript.resetGame && !instiatemyStuff && Mathf.Round(timeDelay) == 3){//insertpointer
+		if(shooterScript.resetGame && !showedPointer && Mathf.Round(timeDelay) == 3){//insertpointer
 							
 
 			if(target.rigidbody.velocity.magnitude <= 1.3f){
 				if(target.rigidbody.velocity.magnitude == 0){
-					instiatemyStuff = true;
+					showedPointer = true;
 					shooterScript.resetGame = false;
 					movment = false;
 				

@@ -129,8 +129,8 @@ public class shooterScript : MonoBehaviour {
 				resetGame=true;
 				pressButtonForce = 1.0f;
 				cameraScript.timeDelay = 1.0f;
-				cameraScript.destroyMyBall = false;
-				cameraScript.instiatemyStuff=false;
+				cameraScript.hidPointer = false;
+				cameraScript.showedPointer=false;
 				cameraScript.blockMyCurser = false;
 
 				PressTime = 1.0f;
