@@ -447,8 +447,8 @@ public class cameraScript : MonoBehaviour {
 		}
 		
 
-			// The delay counter climbs until it passes 3 and then stops, so the pointer check at
-			// rounding 3 can match for a short window only.
+			// The delay counter climbs from 1, where a stop sets it, until it passes 3 and then stays,
+			// so the pointer check at rounding 3 matches from 1.5 seconds after the stop on.
 			if(timeDelay <= 3){
 				timeDelay = timeDelay + Time.deltaTime;
 			}

@@ -47,8 +47,8 @@ public class shooterScript : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUIStyle style1 = new GUIStyle(GUI.skin.label);
 
-		// The bar and button are hidden while paused, after holing out, and until
-		// cameraScript.GameTime reaches 1.
+		// The bar and button are hidden while paused, after holing out, and once
+		// cameraScript.GameTime falls below 1.
 		if(cameraScript.gamePauseButton==false && nextLevel.loadNextLevel==0.0f && cameraScript.GameTime>=1.0f){
 			GUI.DrawTexture(new Rect(1100
 		           	,240
