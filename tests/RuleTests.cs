@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules that the game's play rests on.
 public class RuleTests : Game
 {
 	// The start's ball takes a speed of 10 a unit of force; one physics step has damped it since.

@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// One test a job of the game, played from the start.
-public class JobTests : Game
+// One test for each thing the game does, played from the start.
+public class PlayTests : Game
 {
 	[Fact]
 	public void PlayOpensTheLevelGridAndLevelOneLoads()
