@@ -62,9 +62,6 @@ public class mainMenu : MonoBehaviour {
 		// every rect is drawn twice as large.
 		Vector3 scale = new Vector3(Screen.width/1280f, Screen.height/800f, 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
-		GUIStyle style1 = new GUIStyle(GUI.skin.label);
-		style1.normal.textColor = Color.grey;
-		style1.fontSize = 45;
 	
 		//********************Main Screen**********************************
 

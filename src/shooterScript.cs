@@ -45,7 +45,6 @@ public class shooterScript : MonoBehaviour {
 	{
 		Vector3 scale = new Vector3(Screen.width/ScreenWidth, Screen.height/ScreenHeight, 1);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
-		GUIStyle style1 = new GUIStyle(GUI.skin.label);
 
 		// The bar and button are hidden while paused, after holing out, and once
 		// cameraScript.GameTime falls below 1.

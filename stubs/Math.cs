@@ -96,7 +96,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
 		public static Color white => new Color(1, 1, 1, 1);
-		public static Color grey => new Color(0.5f, 0.5f, 0.5f, 1);
 	}
 
 	public struct Rect
